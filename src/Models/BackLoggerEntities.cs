@@ -1,10 +1,20 @@
 using System;
 using System.ComponentModel;
-using System.Data.EntityClient;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+
+[assembly: EdmSchemaAttribute()]
+#region EDM Relationship Metadata
+
+[assembly: EdmRelationshipAttribute("BackLoggerModel", "FK_Stories_Sprints", "Sprints", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BackLogger.Models.Sprints), "Stories", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BackLogger.Models.Stories))]
+[assembly: EdmRelationshipAttribute("BackLoggerModel", "FK_Tasks_Stories", "Stories", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BackLogger.Models.Stories), "Tasks", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BackLogger.Models.Tasks))]
+[assembly: EdmRelationshipAttribute("BackLoggerModel", "FK_Stories_Efforts", "Efforts", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BackLogger.Models.Efforts), "Stories", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BackLogger.Models.Stories))]
+[assembly: EdmRelationshipAttribute("BackLoggerModel", "FK_Stories_Products", "Products", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.ZeroOrOne, typeof(BackLogger.Models.Products), "Stories", System.Data.Entity.Core.Metadata.Edm.RelationshipMultiplicity.Many, typeof(BackLogger.Models.Stories))]
+
+#endregion
 
 namespace BackLogger.Models
 {
@@ -884,6 +894,105 @@ namespace BackLogger.Models
                 if ((value != null))
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Stories>("BackLoggerModel.FK_Stories_Efforts", "Stories", value);
+                }
+            }
+        }
+        #endregion
+    }
+    
+
+    [EdmEntityTypeAttribute(NamespaceName="BackLoggerModel", Name="Products")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class Products : EntityObject
+    {
+        #region Factory Method
+    
+        /// <summary>
+        /// Create a new Products object.
+        /// </summary>
+        /// <param name="productId">Initial value of the ProductId property.</param>
+        /// <param name="title">Initial value of the Title property.</param>
+        /// <param name="active">Initial value of the Active property.</param>
+        public static Products CreateProducts(global::System.Int32 productId, global::System.String title, global::System.Boolean active)
+        {
+            Products products = new Products();
+            products.ProductId = productId;
+            products.Title = title;
+            products.Active = active;
+            return products;
+        }
+        #endregion
+        #region Primitive Properties
+    
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int32 ProductId
+        {
+            get
+            {
+                return _ProductId;
+            }
+            set
+            {
+                ReportPropertyChanging("ProductId");
+                _ProductId = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("ProductId");
+            }
+        }
+        private global::System.Int32 _ProductId;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.String Title
+        {
+            get
+            {
+                return _Title;
+            }
+            set
+            {
+                ReportPropertyChanging("Title");
+                _Title = StructuralObject.SetValidValue(value, false);
+                ReportPropertyChanged("Title");
+            }
+        }
+        private global::System.String _Title;
+
+        [EdmScalarPropertyAttribute(IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Boolean Active
+        {
+            get
+            {
+                return _Active;
+            }
+            set
+            {
+                ReportPropertyChanging("Active");
+                _Active = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("Active");
+            }
+        }
+        private global::System.Boolean _Active;
+        #endregion
+        #region Navigation Properties
+    
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("BackLoggerModel", "FK_Stories_Products", "Stories")]
+        public EntityCollection<Stories> Stories
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Stories>("BackLoggerModel.FK_Stories_Products", "Stories");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Stories>("BackLoggerModel.FK_Stories_Products", "Stories", value);
                 }
             }
         }

@@ -1,0 +1,10 @@
+-- The site's database: the start script makes App_Data/BackLogger.sqlite from this file when it is missing.
+CREATE TABLE Sprints (SprintId INTEGER PRIMARY KEY, Title nvarchar NOT NULL, Description nvarchar, StartDateTime datetime NOT NULL, EndDateTime datetime NOT NULL, Active bit NOT NULL);
+CREATE TABLE Efforts (EffortId INTEGER PRIMARY KEY, Title nvarchar NOT NULL, Active bit NOT NULL);
+CREATE TABLE Products (ProductId INTEGER PRIMARY KEY, Title nvarchar NOT NULL, Active bit NOT NULL);
+CREATE TABLE Stories (StoryId INTEGER PRIMARY KEY, Title nvarchar NOT NULL, Description nvarchar NOT NULL, Acceptance nvarchar, Notes nvarchar, Estimate int, Priority int, RequestedBy nvarchar, CreatedBy nvarchar NOT NULL, ModifiedBy nvarchar, Active bit NOT NULL,
+  SprintId int REFERENCES Sprints (SprintId), EffortId int REFERENCES Efforts (EffortId), ProductId int REFERENCES Products (ProductId));
+CREATE TABLE Tasks (TaskId INTEGER PRIMARY KEY, Title nvarchar NOT NULL, Notes nvarchar, Estimate int, Actual int, Active bit NOT NULL, StoryId int REFERENCES Stories (StoryId));
+
+INSERT INTO Efforts (Title, Active) VALUES ('Small', 1), ('Medium', 1), ('Large', 1);
+INSERT INTO Products (Title, Active) VALUES ('BackLogger', 1), ('Website', 1);

@@ -1,0 +1,1 @@
+<%@ Application Inherits="BackLogger.MvcApplication" Language="C#" %>

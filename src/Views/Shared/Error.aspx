@@ -1,0 +1,5 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<System.Web.Mvc.HandleErrorInfo>" %>
+<asp:Content ContentPlaceHolderID="TitleContent" runat="server">Error</asp:Content>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+    <h2>Sorry, an error occurred while processing your request.</h2>
+</asp:Content>
