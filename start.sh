@@ -6,7 +6,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 port=${1:-8080}
 site=$(cd "${2:-$here/src}" && pwd)
 run=$(mktemp -d)
-[ -f "$site/App_Data/BackLogger.sqlite" ] || sqlite3 "$site/App_Data/BackLogger.sqlite" < "$site/App_Data/BackLogger.sql" || exit 1
+[ -f "$site/App_Data/BackLogger.sqlite" ] || sqlite3 "$site/App_Data/BackLogger.sqlite" < "$site/App_Data/BackLogger.sql" > /dev/null || exit 1
 sed -e "s|@PORT@|$port|; s|@FASTCGI@|$((port + 1))|; s|@SITE@|$site|; s|@RUN@|$run|g" "$here/nginx.conf" > "$run/nginx.conf"
 trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$run"' EXIT
 trap 'exit 0' INT TERM

@@ -5,6 +5,9 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
+// One request at a time, as a person at a browser: Mono's SQLite membership provider fails concurrent password changes.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BackLogger.Tests
 {
     /// <summary>A browser session with the running site (its cookies kept), at BACKLOGGER_URL.</summary>

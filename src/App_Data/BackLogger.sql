@@ -8,3 +8,9 @@ CREATE TABLE Tasks (TaskId INTEGER PRIMARY KEY, Title nvarchar NOT NULL, Notes n
 
 INSERT INTO Efforts (Title, Active) VALUES ('Small', 1), ('Medium', 1), ('Large', 1);
 INSERT INTO Products (Title, Active) VALUES ('BackLogger', 1), ('Website', 1);
+
+-- The accounts of Mono's SqliteMembershipProvider (Web.config points its LocalSqliteServer connection at this file).
+CREATE TABLE Users (pId char(36) PRIMARY KEY, Username nvarchar NOT NULL, ApplicationName nvarchar NOT NULL, Email nvarchar, Comment nvarchar, Password nvarchar NOT NULL,
+  PasswordQuestion nvarchar, PasswordAnswer nvarchar, IsApproved bit, LastActivityDate datetime, LastLoginDate datetime, LastPasswordChangedDate datetime, CreationDate datetime,
+  IsOnLine bit, IsLockedOut bit, LastLockedOutDate datetime, FailedPasswordAttemptCount int, FailedPasswordAttemptWindowStart datetime,
+  FailedPasswordAnswerAttemptCount int, FailedPasswordAnswerAttemptWindowStart datetime);
