@@ -75,7 +75,6 @@ namespace BackLogger.Stubs
             {
                 case PrimitiveTypeKind.Boolean: return DbType.Boolean;
                 case PrimitiveTypeKind.Int32: return DbType.Int32;
-                case PrimitiveTypeKind.Int64: return DbType.Int64;
                 case PrimitiveTypeKind.DateTime: return DbType.DateTime;
                 default: return DbType.String;
             }
@@ -147,13 +146,9 @@ namespace BackLogger.Stubs
                 return "INSERT INTO " + table + " (" + string.Join(", ", clauses.Select(c => Scalar(c.Property))) +
                        ") VALUES (" + string.Join(", ", clauses.Select(c => Scalar(c.Value))) + ")" + Returning(insert.Returning);
             }
-            var update = tree as DbUpdateCommandTree;
-            if (update != null)
-            {
-                return "UPDATE " + table + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Scalar(c.Property) + " = " + Scalar(c.Value))) +
-                       " WHERE " + Scalar(update.Predicate) + Returning(update.Returning);
-            }
-            return "DELETE FROM " + table + " WHERE " + Scalar(((DbDeleteCommandTree)tree).Predicate);
+            var update = (DbUpdateCommandTree)tree;
+            return "UPDATE " + table + " SET " + string.Join(", ", update.SetClauses.Cast<DbSetClause>().Select(c => Scalar(c.Property) + " = " + Scalar(c.Value))) +
+                   " WHERE " + Scalar(update.Predicate) + Returning(update.Returning);
         }
 
         private string Returning(DbExpression returning)
@@ -212,15 +207,9 @@ namespace BackLogger.Stubs
                 case DbExpressionKind.Limit:
                     var limit = (DbLimitExpression)e;
                     return "(SELECT * FROM " + Relation(limit.Argument) + " AS \"Limit_" + (++_aliases) + "\" LIMIT " + Scalar(limit.Limit) + ")";
-                case DbExpressionKind.InnerJoin:
                 case DbExpressionKind.LeftOuterJoin:
-                case DbExpressionKind.FullOuterJoin:
                     var join = (DbJoinExpression)e;
-                    string kind = e.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN " : e.ExpressionKind == DbExpressionKind.LeftOuterJoin ? " LEFT OUTER JOIN " : " FULL OUTER JOIN ";
-                    return "(SELECT " + JoinColumns(join.Left, join.Right) + " FROM " + From(join.Left) + kind + From(join.Right) + " ON " + Scalar(join.JoinCondition) + ")";
-                case DbExpressionKind.CrossJoin:
-                    var cross = (DbCrossJoinExpression)e;
-                    return "(SELECT " + JoinColumns(cross.Inputs.ToArray()) + " FROM " + string.Join(" CROSS JOIN ", cross.Inputs.Select(From)) + ")";
+                    return "(SELECT " + JoinColumns(join.Left, join.Right) + " FROM " + From(join.Left) + " LEFT OUTER JOIN " + From(join.Right) + " ON " + Scalar(join.JoinCondition) + ")";
                 default:
                     throw new NotSupportedException("SQLite stand-in: no SQL for a " + e.ExpressionKind + " collection");
             }
@@ -260,7 +249,7 @@ namespace BackLogger.Stubs
                 return;
             }
             foreach (string leaf in Leaves(e.ResultType))
-                columns.Add((e.ExpressionKind == DbExpressionKind.Null ? "NULL" : Column(e, leaf)) + " AS " + Quote(Path(prefix, leaf)));
+                columns.Add(Column(e, leaf) + " AS " + Quote(Path(prefix, leaf)));
         }
 
         /// <summary>The column of a property path that starts at a variable: "Var"."path".</summary>
@@ -295,28 +284,12 @@ namespace BackLogger.Stubs
                     return "NULL";
                 case DbExpressionKind.ParameterReference:
                     return "@" + ((DbParameterReferenceExpression)e).ParameterName;
-                case DbExpressionKind.Cast:
-                    return Scalar(((DbCastExpression)e).Argument);
                 case DbExpressionKind.IsNull:
                     return "(" + Scalar(((DbIsNullExpression)e).Argument) + " IS NULL)";
-                case DbExpressionKind.Not:
-                    return "(NOT " + Scalar(((DbNotExpression)e).Argument) + ")";
                 case DbExpressionKind.And:
                     return Binary((DbBinaryExpression)e, " AND ");
-                case DbExpressionKind.Or:
-                    return Binary((DbBinaryExpression)e, " OR ");
                 case DbExpressionKind.Equals:
                     return Binary((DbBinaryExpression)e, " = ");
-                case DbExpressionKind.NotEquals:
-                    return Binary((DbBinaryExpression)e, " <> ");
-                case DbExpressionKind.LessThan:
-                    return Binary((DbBinaryExpression)e, " < ");
-                case DbExpressionKind.LessThanOrEquals:
-                    return Binary((DbBinaryExpression)e, " <= ");
-                case DbExpressionKind.GreaterThan:
-                    return Binary((DbBinaryExpression)e, " > ");
-                case DbExpressionKind.GreaterThanOrEquals:
-                    return Binary((DbBinaryExpression)e, " >= ");
                 case DbExpressionKind.Case:
                     var c = (DbCaseExpression)e;
                     return "(CASE" + string.Concat(c.When.Select((w, i) => " WHEN " + Scalar(w) + " THEN " + Scalar(c.Then[i]))) + " ELSE " + Scalar(c.Else) + " END)";
