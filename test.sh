@@ -5,7 +5,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$here/src"
 site=$(mktemp -d)
 cp -r "$here/src/." "$site"
-rm -f "$site/App_Data/BackLogger.sqlite"
+rm -f "$site"/App_Data/BackLogger.sqlite*
 port=18080
 while (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null || (echo > /dev/tcp/127.0.0.1/$((port + 1))) 2>/dev/null; do port=$((port + 2)); done
 "$here/start.sh" $port "$site" > "$site/start.log" 2>&1 &

@@ -2,14 +2,5 @@
 <asp:Content ContentPlaceHolderID="TitleContent" runat="server">Create Sprint</asp:Content>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
     <h2>Create Sprint</h2>
-    <%= Html.ValidationSummary() %>
-    <% using (Html.BeginForm()) { %>
-        <p>Title: <%= Html.TextBox("Title") %> <%= Html.ValidationMessage("Title") %></p>
-        <p>Description: <%= Html.TextArea("Description") %></p>
-        <p>Start: <%= Html.TextBox("StartDateTime") %> <%= Html.ValidationMessage("StartDateTime") %></p>
-        <p>End: <%= Html.TextBox("EndDateTime") %> <%= Html.ValidationMessage("EndDateTime") %></p>
-        <p>Active: <%= Html.CheckBox("Active", true) %></p>
-        <p><input type="submit" value="Create" /></p>
-    <% } %>
-    <p><%= Html.ActionLink("Back to List", "Index") %></p>
+    <% Html.RenderPartial("SprintFields"); %>
 </asp:Content>
