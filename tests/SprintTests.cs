@@ -6,6 +6,11 @@ namespace BackLogger.Tests
     {
         private readonly Site _site = new Site();
 
+        public SprintTests()
+        {
+            AccountTests.Register(_site, Site.Unique("planner").Replace(" ", ""), "secret123");
+        }
+
         private int CreateSprint(string title, bool active = true)
         {
             _site.Post("/Sprints/Create", "Title", title, "Description", "Goal of " + title, "StartDateTime", "2026-12-01",
@@ -66,6 +71,21 @@ namespace BackLogger.Tests
             _site.Post("/Sprints/Edit/" + id, "Title", renamed, "Active", "true", "Active", "false");
             Assert.Equal("/Sprints", _site.Path);
             Assert.Equal(id, Site.IdOf(_site.Get("/Sprints"), "Sprints", renamed));
+        }
+
+        [Fact]
+        public void SignedOutVisitorIsSentToLogOnAndChangesNoSprint()
+        {
+            string title = Site.Unique("Kept sprint");
+            int id = CreateSprint(title);
+            var visitor = new Site();
+            visitor.Post("/Sprints/Create", "Title", Site.Unique("Anonymous sprint"), "Active", "true");
+            Assert.StartsWith("/Account/LogOn?ReturnUrl=", visitor.Path);
+            visitor.Post("/Sprints/Edit/" + id, "Title", "Renamed", "Active", "true");
+            visitor.Get("/Sprints/Delete/" + id);
+            Assert.StartsWith("/Account/LogOn?ReturnUrl=", visitor.Path);
+            Assert.Equal(id, Site.IdOf(visitor.Get("/Sprints"), "Sprints", title));
+            Assert.DoesNotContain("Anonymous sprint", visitor.Get("/Sprints"));
         }
 
         [Fact]

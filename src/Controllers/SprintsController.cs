@@ -35,6 +35,7 @@ namespace BackLogger.Controllers
         //
         // GET: /Sprints/Create
 
+        [Authorize]
         public ActionResult Create()
         {
             return View();
@@ -43,7 +44,7 @@ namespace BackLogger.Controllers
         //
         // POST: /Sprints/Create
 
-        [AcceptVerbs(HttpVerbs.Post)]
+        [AcceptVerbs(HttpVerbs.Post), Authorize]
         public ActionResult Create(Sprints sprintToCreate)
         {
             try
@@ -53,15 +54,17 @@ namespace BackLogger.Controllers
 
                 return RedirectToAction("Index");
             }
-            catch
+            catch (Exception ex)
             {
-                return View();
+                ModelState.AddModelError("Unknown Error", ex.Message);
+                return View(sprintToCreate);
             }
         }
 
         //
         // GET: /Sprints/Edit/5
  
+        [Authorize]
         public ActionResult Edit(int id)
         {
             var sprintToEdit = m_BackLoggerEntities.Sprints.First(s => s.SprintId == id);
@@ -72,7 +75,7 @@ namespace BackLogger.Controllers
         //
         // POST: /Sprints/Edit/5
 
-        [AcceptVerbs(HttpVerbs.Post)]
+        [AcceptVerbs(HttpVerbs.Post), Authorize]
         public ActionResult Edit(int id, FormCollection collection)
         {
             var sprintToEdit = m_BackLoggerEntities.Sprints.First(s => s.SprintId == id);            
@@ -95,8 +98,9 @@ namespace BackLogger.Controllers
                     return View(sprintToEdit);
                 }                
             }
-            catch
+            catch (Exception ex)
             {
+                ModelState.AddModelError("Unknown Error", ex.Message);
                 return View(sprintToEdit);
             }
         }
@@ -104,6 +108,7 @@ namespace BackLogger.Controllers
         //
         // GET: /Sprints/Delete/5
  
+        [Authorize]
         public ActionResult Delete(int id)
         {
             var sprintToDel = m_BackLoggerEntities.Sprints.First(s => s.SprintId == id);
@@ -113,6 +118,12 @@ namespace BackLogger.Controllers
             m_BackLoggerEntities.SaveChanges();
 
             return RedirectToAction("Index");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) m_BackLoggerEntities.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -198,7 +198,7 @@ namespace BackLogger.Controllers
         {
             List<int> modifiedOrder = new List<int>(GetModifiedArrayIndexes(positions));
             List<Stories> stories = m_BackLoggerEntities.Stories.ToList();
-            List<int?> originalPositions = m_BackLoggerEntities.Stories.OrderBy(f => f.Priority).Select(f => f.Priority).ToList();
+            List<int?> originalPositions = m_BackLoggerEntities.Stories.Where(s => s.Active).OrderBy(f => f.Priority).Select(f => f.Priority).ToList();
 
             FeatureService.SortList(stories, modifiedOrder, originalPositions);
 
@@ -227,6 +227,12 @@ namespace BackLogger.Controllers
                 y = Convert.ToInt32(itemText.Substring(itemText.IndexOf('_') + 1));
                 yield return y;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) m_BackLoggerEntities.Dispose();
+            base.Dispose(disposing);
         }
         #endregion
     }
