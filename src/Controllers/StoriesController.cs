@@ -228,12 +228,12 @@ namespace BackLogger.Controllers
                 yield return y;
             }
         }
+        #endregion
 
         protected override void Dispose(bool disposing)
         {
             if (disposing) m_BackLoggerEntities.Dispose();
             base.Dispose(disposing);
         }
-        #endregion
     }
 }
