@@ -18,8 +18,8 @@ namespace BackLogger.Controllers
         #region Action Methods
         public ActionResult Index()
         {
-            var Stories = m_BackLoggerEntities.Stories.Include("Sprints").Include("Efforts").Include("Products").Where(s => s.Active).ToList();
-            return View(Stories);
+            var stories = m_BackLoggerEntities.Stories.Include("Sprints").Include("Efforts").Include("Products").Where(s => s.Active).ToList();
+            return View(stories);
         }
 
         public ActionResult Details(int id)
