@@ -220,12 +220,9 @@ namespace BackLogger.Controllers
 
         private IEnumerable<int> GetModifiedArrayIndexes(IEnumerable<string> positions)
         {
-            int y;
             foreach (var position in positions)
             {
-                string itemText = position;
-                y = Convert.ToInt32(itemText.Substring(itemText.IndexOf('_') + 1));
-                yield return y;
+                yield return Convert.ToInt32(position.Substring(position.IndexOf('_') + 1));
             }
         }
         #endregion
