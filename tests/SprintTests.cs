@@ -84,8 +84,9 @@ namespace BackLogger.Tests
             visitor.Post("/Sprints/Edit/" + id, "Title", "Renamed", "Active", "true");
             visitor.Get("/Sprints/Delete/" + id);
             Assert.StartsWith("/Account/LogOn?ReturnUrl=", visitor.Path);
-            Assert.Equal(id, Site.IdOf(visitor.Get("/Sprints"), "Sprints", title));
-            Assert.DoesNotContain("Anonymous sprint", visitor.Get("/Sprints"));
+            string list = visitor.Get("/Sprints");
+            Assert.Equal(id, Site.IdOf(list, "Sprints", title));
+            Assert.DoesNotContain("Anonymous sprint", list);
         }
 
         [Fact]
